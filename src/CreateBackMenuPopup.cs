@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class CreateBackMenuPopup : MonoBehaviour {
+
+	public void OnClick(){
+
+		GameObject popup_prefab = (GameObject)Resources.Load("BackMenuPopup");
+
+		// The prefab is loaded by name, and every tap adds another popup.
+		GameObject popup = (GameObject)Instantiate(popup_prefab);
+
+	}
+}

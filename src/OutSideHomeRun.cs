@@ -1,0 +1,48 @@
+using UnityEngine;
+
+public class OutSideHomeRun : MonoBehaviour {
+
+	private GameObject ball;
+
+	private BallCamera ballCamera;
+
+	private BlackBoard blackBoard;
+
+	// Use this for initialization
+	void Start () {
+		ball = GameObject.Find("Ball");
+		ballCamera = GameObject.Find("Main Camera").GetComponent<BallCamera>();
+		blackBoard = GameObject.Find("SceneManager").GetComponent<BlackBoard>();
+
+	}
+
+	/// <summary>
+	/// Runs on stay as well as enter, but is ignored once the pitch has ended.
+	/// </summary>
+	void outsSideHomeRunProcess(Collider info){
+		if(blackBoard.isEnd){
+			return;
+		}
+
+		if(info.gameObject == ball){
+			
+			ball.rigidbody.isKinematic = true;
+			// The ball is frozen at this zone's position, so distance runs from the hit point to
+			// the zone.
+			ball.transform.position = info.transform.position;
+
+			//距離を計算
+			blackBoard.distance = Vector3.Distance(info.transform.position,blackBoard.homePos);
+			blackBoard.isOutSideHomeRun = true;
+			ballCamera.traceFlag = true;
+		}
+	}
+	void OnTriggerEnter(Collider info){
+		outsSideHomeRunProcess (info);
+	}
+	
+	void OnTriggerStay(Collider info){
+		outsSideHomeRunProcess (info);
+	}
+
+}

@@ -1,0 +1,177 @@
+using UnityEngine;
+
+/// <summary>
+/// Round results: shows totals, adds points, records the stage best, unlocks the next pitcher and
+/// shows an interstitial ad.
+/// </summary>
+public class Result : MonoBehaviour {
+
+	private GameObject gameScene;
+
+	private GameSceneBoard sceneBoad;
+
+	private Common commonScript;
+
+	// Use this for initialization
+	void Start () {
+
+		gameScene = GameObject.Find("GameScene");
+
+		sceneBoad = gameScene.GetComponent<GameSceneBoard>();
+
+		UILabel homerunLabel = GameObject.Find("Homerun").GetComponent<UILabel>();
+
+		UILabel mostDistanceLibel = GameObject.Find("MostDistance").GetComponent<UILabel>();
+
+		UILabel totalDistanceLibel = GameObject.Find("TotalDistance").GetComponent<UILabel>();
+
+		UILabel pointLibel = GameObject.Find("GetPoint").GetComponent<UILabel>();
+
+		 GameObject _common = GameObject.Find("Common");
+		// Without Common there is no user data to update, so the player is sent back to the title.
+		if(null == _common){
+			Application.LoadLevel("TitleScene");
+			return;
+		}
+
+        commonScript = _common.GetComponent<Common>();
+
+		// Both kinds of home run count toward every total here; the /5 is fixed text.
+		homerunLabel.text = (sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum).ToString() + "/5";
+		mostDistanceLibel.text = sceneBoad.maxDistance.ToString();
+		totalDistanceLibel.text = sceneBoad.totalDistance.ToString();
+
+		// This runs inside the game scene, so loadedLevelName is still the GameSceneN being
+		// scored.
+		int getPoint = Define.GetPoint(Application.loadedLevelName,sceneBoad.totalDistance);
+
+		pointLibel.text = getPoint.ToString();
+
+		// Points are added each time this screen starts, so a second instance would add them
+		// twice.
+		commonScript.userData.point += getPoint;
+
+		RecordStageHomerunNum(Application.loadedLevelName);
+
+		//クリア判定
+		if(sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum >= Define.ClearCondition(Application.loadedLevelName)){
+
+			//データが更新されてなければ
+			if(commonScript.userData.pitcherOpen < sceneBoad.pitcherNum + 1){
+				commonScript.userData.pitcherOpen = sceneBoad.pitcherNum + 1;
+			}
+			
+
+		}else{
+			//クリアしてない判定
+			GameObject.Find("ClearSprite").GetComponent<UISprite>().enabled = false;
+		}
+
+		NendAdInterstitial nendAd = _common.transform.FindChild("Nend").GetComponent<Nend>().nendAdInterstitial;
+		nendAd.Show();
+
+	
+	}
+
+	/// <summary>
+	/// Destroying the persistent board and clearing created lets the reloaded scene start fresh
+	/// tallies.
+	/// </summary>
+	public void Retry(){
+
+		Destroy(gameScene.gameObject);
+		GameSceneBoard.created = false;
+		Application.LoadLevel(Application.loadedLevelName);
+	}
+
+	public void goMenuScene(){
+
+
+		Destroy(gameScene.gameObject);
+		GameSceneBoard.created = false;
+		Application.LoadLevel("MenuScene");
+	}
+
+	/// <summary>
+	/// Keeps the larger of the stored best and this round's home runs; an unknown scene name is
+	/// only logged.
+	/// </summary>
+	void RecordStageHomerunNum(string SceneName){
+		switch(SceneName){
+			case "GameScene1":
+				if(commonScript.userData.stage1 < sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum){
+					commonScript.userData.stage1 = sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum;
+				}
+				break;
+			case "GameScene2":
+				if(commonScript.userData.stage2 < sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum){
+					commonScript.userData.stage2 = sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum;
+				}
+				break;
+			case "GameScene3":
+				if(commonScript.userData.stage3 < sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum){
+					commonScript.userData.stage3 = sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum;
+				}
+				break;
+			case "GameScene4":
+				if(commonScript.userData.stage4 < sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum){
+					commonScript.userData.stage4 = sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum;
+				}
+				break;
+			case "GameScene5":
+				if(commonScript.userData.stage5 < sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum){
+					commonScript.userData.stage5 = sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum;
+				}
+				break;
+			case "GameScene6":
+				if(commonScript.userData.stage6 < sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum){
+					commonScript.userData.stage6 = sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum;
+				}
+				break;
+			case "GameScene7":
+				if(commonScript.userData.stage7 < sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum){
+					commonScript.userData.stage7 = sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum;
+				}
+				break;
+			case "GameScene8":
+				if(commonScript.userData.stage8 < sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum){
+					commonScript.userData.stage8 = sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum;
+				}
+				break;
+			case "GameScene9":
+				if(commonScript.userData.stage9 < sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum){
+					commonScript.userData.stage9 = sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum;
+				}
+				break;
+			case "GameScene10":
+				if(commonScript.userData.stage10 < sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum){
+					commonScript.userData.stage10 = sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum;
+				}
+				break;
+			case "GameScene11":
+				if(commonScript.userData.stage11 < sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum){
+					commonScript.userData.stage11 = sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum;
+				}
+				break;
+			case "GameScene12":
+				if(commonScript.userData.stage12 < sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum){
+					commonScript.userData.stage12 = sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum;
+				}
+				break;
+			case "GameScene13":
+				if(commonScript.userData.stage13 < sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum){
+					commonScript.userData.stage13 = sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum;
+				}
+				break;
+			case "GameScene14":
+				if(commonScript.userData.stage14 < sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum){
+					commonScript.userData.stage14 = sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum;
+				}
+				break;
+			default:
+				Debug.LogError(SceneName);
+				break;
+		}	
+	}
+
+}
