@@ -37,7 +37,7 @@ public class Ball : MonoBehaviour {
 	void FixedUpdate () {
 
 		if(pitchingStart && !blackBoard.isEnd){
-			if(!blackBoard.isHit){
+			if(!blackBoard.isHit && !isStrike){
 				time += Time.deltaTime;
 				// Progress along the spline is elapsed time times ballSpeed, so a faster pitch
 				// reaches the plate sooner.
