@@ -70,6 +70,9 @@ public static class Scenes
 			Engine.Prefab("Bat" + bat, () =>
 			{
 				GameObject popup = Obj("Bat" + bat);
+				BatBuyPopup ok = Obj("OkButton", popup).AddComponent<BatBuyPopup>();
+				ok.batNum = bat;
+				ok.delObj = popup;
 				Obj("CancelButton", popup).AddComponent<DestroyPopup>().delObj = popup;
 				return popup;
 			});

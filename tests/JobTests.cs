@@ -220,6 +220,23 @@ public class JobTests
 	}
 
 	[Fact]
+	public void BatPopupBuysABatForItsPriceAndEquipsIt()
+	{
+		using (Play p = new Play(u => u.point = 60))
+		{
+			p.Run("wait 0.1", "load ButterEditScene", "wait 0.1", "send Bat2Button OnClick", "send OkButton OnClick");
+			Assert.False(p.User.openBatNum2);
+			Assert.Equal(60, p.User.point);
+			p.Run("send CancelButton OnClick", "send Bat4Button OnClick", "send OkButton OnClick");
+			Assert.Equal(10, p.User.point);
+			Assert.Equal(4, p.User.currentBat);
+			Assert.Equal("Material/Bat4Mat", Play.Get<Common>("Common").batMaterial.name);
+			Assert.Equal("選択中", GameObject.Find("Bat4Button").GetComponentInChildren<UILabel>().text);
+			Assert.Null(GameObject.Find("Bat4(Clone)"));
+		}
+	}
+
+	[Fact]
 	public void SettingsStartFromTheSaveAndSwitchMusicAndSound()
 	{
 		using (Play p = new Play(u => u.BGMON = false))
