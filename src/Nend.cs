@@ -10,6 +10,7 @@ public class Nend : MonoBehaviour {
 		// Objects named NendAdBanner and NendAdIcon must exist when Start runs, or GetComponent is
 		// called on a null result and throws.
 		this.nendBanner = GameObject.Find("NendAdBanner").GetComponent<NendAdBanner>();
+		this.nendBanner.SetCallback(new NendAdBannerCallbackImpl());
 		this.nendIcon = GameObject.Find("NendAdIcon").GetComponent<NendAdIcon>();
 		//インタースティシャル広告
 		this.nendAdInterstitial = NendAdInterstitial.Instance;

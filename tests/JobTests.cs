@@ -274,15 +274,16 @@ public class JobTests
 	}
 
 	[Fact]
-	public void AdsShowInMenusAndHideInBatting()
+	public void AdsShowInMenusHideInBattingAndTheBannerCallbackLogs()
 	{
 		using (Play p = new Play())
 		{
 			Assert.True(NendAdInterstitial.Instance.loaded);
-			p.Run("wait 0.1", "tap", "wait 0.1");
+			string menu = p.Run("wait 0.1", "tap", "wait 0.1");
 			NendAdBanner banner = Play.Get<NendAdBanner>("NendAdBanner");
 			NendAdIcon icon = Play.Get<NendAdIcon>("NendAdIcon");
 			Assert.True(banner.shown && icon.shown && !banner.paused && !icon.paused);
+			Assert.Contains("+++++OnFailToReceiveBannerAd:FailedAdRequest, no ad server", menu);
 			p.Run("load GameScene1", "wait 0.1");
 			Assert.False(banner.shown || icon.shown);
 			Assert.True(banner.paused && icon.paused);
