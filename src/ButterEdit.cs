@@ -191,7 +191,7 @@ public class ButterEdit : MonoBehaviour {
 				pointLabel.text = common.userData.point.ToString();
 				MaxPowSli.sliderValue = (float)common.userData.maxPower / (float)Define.PowerLimit(common.userData.currentBat);
 				MaxpowerLabel.text = common.userData.maxPower.ToString();
-				NextPowerLabel.text = "(Next:10pt)";
+				NextPowerLabel.text = "(Next:" + (common.userData.maxPower < 50 ? 10 : common.userData.maxPower + 1 + 10 - 50) + "pt)";
 			}
 			// With a bat whose limit is 50, buying the 50th step reaches the cap, so the next-cost
 			// label switches to "-".

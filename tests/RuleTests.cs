@@ -65,6 +65,7 @@ public class RuleTests
 			p.Run("send PowPlus OnClick");
 			Assert.Equal(30, p.User.point);
 			Assert.Equal(50, p.User.maxPower);
+			Assert.Equal("(Next:11pt)", Play.Text("NextPower"));
 			p.Run("send PowPlus OnClick");
 			Assert.Equal(19, p.User.point);
 			Assert.Equal("(Next:12pt)", Play.Text("NextPower"));
