@@ -120,7 +120,6 @@ namespace UnityEngine
 		public ContactPoint[] contacts { get; private set; }
 		public Transform transform { get { return collider.transform; } }
 		public GameObject gameObject { get { return collider.gameObject; } }
-		public Rigidbody rigidbody { get { return collider.rigidbody; } }
 	}
 
 	public struct Ray
