@@ -42,7 +42,7 @@ public class Ball : MonoBehaviour {
 				// Progress along the spline is elapsed time times ballSpeed, so a faster pitch
 				// reaches the plate sooner.
 				rigidbody.MovePosition(spline.GetPositionOnSpline(time * ballSpeed));
-				rigidbody.MoveRotation(spline.GetOrientationOnSpline(Time.time));
+				rigidbody.MoveRotation(spline.GetOrientationOnSpline(time * ballSpeed));
 			}else if(isStrike){
 				time += Time.deltaTime;
 				// ThrouScript sets isStrike and zeroes time, so this slide toward the catcher

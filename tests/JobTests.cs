@@ -90,6 +90,7 @@ public class JobTests
 			Assert.Equal(mound, ball.transform.position);
 			p.Run("wait 0.5");
 			Assert.Equal(pitch.spline.GetPositionOnSpline(pitch.time * pitch.ballSpeed), ball.transform.position);
+			Assert.Equal(pitch.spline.GetOrientationOnSpline(pitch.time * pitch.ballSpeed).ToString(), ball.transform.rotation.ToString());
 			Assert.Equal(pitch.spline.name.Contains("BallBall"), Play.Get<BlackBoard>("SceneManager").isBall);
 
 			ball.GetComponent<AlphaBall>().alphaOn = true;
