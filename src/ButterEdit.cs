@@ -307,6 +307,7 @@ public class ButterEdit : MonoBehaviour {
 	//用途のある値で計算しなおす　特にswingSpeedとか
 	public void PowSliderChange()
 	{
+		if(this.common == null)return;
 		if(common.userData.maxPower > Mathf.RoundToInt(this.PowSli.sliderValue * Define.PowerLimit(common.userData.currentBat)))
 		{
 			common.userData.power = Mathf.RoundToInt(this.PowSli.sliderValue * Define.PowerLimit(common.userData.currentBat));
