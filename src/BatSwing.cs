@@ -146,6 +146,7 @@ public class BatSwing : MonoBehaviour {
 		switch(batSelect){
 			case 1:
 			case 3:
+			default:
 				gameObject.GetComponent<CapsuleCollider>().enabled = false;
 				break;
 		case 2:

@@ -13,9 +13,10 @@ public class homerun : MonoBehaviour {
 
 	}
 	/// <summary>
-	/// Leaving the zone marks a home run and keeps the exit distance.
+	/// The ball leaving the zone marks a home run and keeps the exit distance.
 	/// </summary>
 	void OnTriggerExit(Collider info) {
+		if(info.gameObject != ball)return;
 		blackBoard.isHomerun = true;
 
 		blackBoard.tempDistance = Vector3.Distance(info.transform.position, blackBoard.homePos);
