@@ -25,8 +25,8 @@ public class MenuScene : MonoBehaviour {
 			//ヒットしたかどうか
 			if(Physics.Raycast(ray.origin,ray.direction,out hit, Mathf.Infinity)){
 				//ヒットした場所のシーン変える
-
-				Application.LoadLevel(hit.collider.gameObject.name + "Scene");
+				// The scene loads once the model has turned, below.
+				SelectMenu = hit.collider.gameObject.name;
 
 				//Menuのモデルを動かしたい
 				foreach(Light light in lights){
@@ -55,6 +55,9 @@ public class MenuScene : MonoBehaviour {
 			                                            ,time);
 			if(beforeSelectModel != null){
 				beforeSelectModel.rotation = Quaternion.Slerp(transform.rotation,Quaternion.Euler(new Vector3(0f,0f,0f)),time);
+			}
+			if(time >= 1f){
+				Application.LoadLevel(SelectMenu + "Scene");
 			}
 		}
 	}

@@ -49,10 +49,13 @@ public class JobTests
 			p.Run("wait 0.1", "tap", "wait 0.1");
 			Light light = GameObject.Find("Setting").transform.FindChild("Spotlight").GetComponent<Light>();
 			Transform model = GameObject.Find("SettingModel").transform;
-			p.Run("tap Setting");
-			Assert.Equal("SettingScene", p.Scene);
+			p.Run("tap Setting", "wait 0.5");
+			Assert.Equal("MenuScene", p.Scene);
 			Assert.True(light.enabled);
-			Assert.InRange(model.eulerAngles.y, 1, 10);
+			Assert.InRange(model.eulerAngles.y, 60, 120);
+			p.Run("wait 0.6");
+			Assert.Equal("SettingScene", p.Scene);
+			Assert.Equal(180, model.eulerAngles.y, 1);
 		}
 	}
 
@@ -61,7 +64,7 @@ public class JobTests
 	{
 		using (Play p = new Play())
 		{
-			p.Run("wait 0.1", "tap", "wait 0.1", "tap PitcherSelect", "wait 0.1", "tap 2");
+			p.Run("wait 0.1", "tap", "wait 0.1", "tap PitcherSelect", "wait 1.1", "tap 2");
 			Transform selected = GameObject.Find("SelectPitcher").transform;
 			Assert.Equal(0, selected.childCount);
 			p.Run("tap 1");
