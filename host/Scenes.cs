@@ -202,7 +202,7 @@ public static class Scenes
 		AlphaBall alpha = ball.AddComponent<AlphaBall>();
 		alpha.alphaZone = alphaZone;
 		alpha.applyZone = applyZone;
-		ball.AddComponent<AlPhaRandom>().kakuritu = 2;
+		ball.AddComponent<AlphaRandom>().kakuritu = 2;
 		BallSpeedRandomChanger speed = ball.AddComponent<BallSpeedRandomChanger>();
 		speed.minSpeed = 0.5f;
 		speed.maxSpeed = 0.7f;

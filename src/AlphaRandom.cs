@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class AlPhaRandom : MonoBehaviour {
+public class AlphaRandom : MonoBehaviour {
 
 	public int kakuritu = 1;
 
