@@ -8,13 +8,13 @@ public class AlphaBall : MonoBehaviour {
 
 	public bool alphaOn = true;
 
-	private BlackBoard blackBoad;
+	private BlackBoard blackBoard;
 
 	private Transform ballMesh;
 
 	// Use this for initialization
 	void Start () {
-		blackBoad = GameObject.Find("SceneManager").GetComponent<BlackBoard>();
+		blackBoard = GameObject.Find("SceneManager").GetComponent<BlackBoard>();
 		ballMesh = this.transform.FindChild("Object003");
 	}
 
@@ -22,7 +22,7 @@ public class AlphaBall : MonoBehaviour {
 		if(alphaOn){
 			// The ball, its trail and its mesh hide on entering alphaZone unless it is already
 			// hit, and show again on entering applyZone.
-			if(other.gameObject == alphaZone && !blackBoad.isHit){
+			if(other.gameObject == alphaZone && !blackBoard.isHit){
 				transform.renderer.enabled = false;
 				transform.GetComponent<TrailRenderer>().enabled = false;
 				ballMesh.renderer.enabled = false;

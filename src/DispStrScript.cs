@@ -47,10 +47,10 @@ public class DispStrScript : MonoBehaviour {
 			Application.LoadLevel(Application.loadedLevelName);
 
 		}else{
-			GameObject resualt_prefab = (GameObject)Resources.Load("Result");
+			GameObject result_prefab = (GameObject)Resources.Load("Result");
 			
 			// インスタンス化
-			GameObject result = (GameObject)Instantiate(resualt_prefab);
+			GameObject result = (GameObject)Instantiate(result_prefab);
 			
 			// とりあえず非表示位置に移動
 			result.transform.position = new Vector3(1000, 1000, 1000);

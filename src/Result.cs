@@ -8,7 +8,7 @@ public class Result : MonoBehaviour {
 
 	private GameObject gameScene;
 
-	private GameSceneBoard sceneBoad;
+	private GameSceneBoard sceneBoard;
 
 	private Common commonScript;
 
@@ -17,15 +17,15 @@ public class Result : MonoBehaviour {
 
 		gameScene = GameObject.Find("GameScene");
 
-		sceneBoad = gameScene.GetComponent<GameSceneBoard>();
+		sceneBoard = gameScene.GetComponent<GameSceneBoard>();
 
 		UILabel homerunLabel = GameObject.Find("Homerun").GetComponent<UILabel>();
 
-		UILabel mostDistanceLibel = GameObject.Find("MostDistance").GetComponent<UILabel>();
+		UILabel mostDistanceLabel = GameObject.Find("MostDistance").GetComponent<UILabel>();
 
-		UILabel totalDistanceLibel = GameObject.Find("TotalDistance").GetComponent<UILabel>();
+		UILabel totalDistanceLabel = GameObject.Find("TotalDistance").GetComponent<UILabel>();
 
-		UILabel pointLibel = GameObject.Find("GetPoint").GetComponent<UILabel>();
+		UILabel pointLabel = GameObject.Find("GetPoint").GetComponent<UILabel>();
 
 		 GameObject _common = GameObject.Find("Common");
 		// Without Common there is no user data to update, so the player is sent back to the title.
@@ -37,15 +37,15 @@ public class Result : MonoBehaviour {
         commonScript = _common.GetComponent<Common>();
 
 		// Both kinds of home run count toward every total here; the /5 is fixed text.
-		homerunLabel.text = (sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum).ToString() + "/5";
-		mostDistanceLibel.text = sceneBoad.maxDistance.ToString();
-		totalDistanceLibel.text = sceneBoad.totalDistance.ToString();
+		homerunLabel.text = (sceneBoard.homeRunNum + sceneBoard.outSideHomeRunNum).ToString() + "/5";
+		mostDistanceLabel.text = sceneBoard.maxDistance.ToString();
+		totalDistanceLabel.text = sceneBoard.totalDistance.ToString();
 
 		// This runs inside the game scene, so loadedLevelName is still the GameSceneN being
 		// scored.
-		int getPoint = Define.GetPoint(Application.loadedLevelName,sceneBoad.totalDistance);
+		int getPoint = Define.GetPoint(Application.loadedLevelName,sceneBoard.totalDistance);
 
-		pointLibel.text = getPoint.ToString();
+		pointLabel.text = getPoint.ToString();
 
 		// Points are added each time this screen starts, so a second instance would add them
 		// twice.
@@ -54,11 +54,11 @@ public class Result : MonoBehaviour {
 		RecordStageHomerunNum(Application.loadedLevelName);
 
 		//クリア判定
-		if(sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum >= Define.ClearCondition(Application.loadedLevelName)){
+		if(sceneBoard.homeRunNum + sceneBoard.outSideHomeRunNum >= Define.ClearCondition(Application.loadedLevelName)){
 
 			//データが更新されてなければ
-			if(commonScript.userData.pitcherOpen < sceneBoad.pitcherNum + 1){
-				commonScript.userData.pitcherOpen = sceneBoad.pitcherNum + 1;
+			if(commonScript.userData.pitcherOpen < sceneBoard.pitcherNum + 1){
+				commonScript.userData.pitcherOpen = sceneBoard.pitcherNum + 1;
 			}
 			
 
@@ -99,73 +99,73 @@ public class Result : MonoBehaviour {
 	void RecordStageHomerunNum(string SceneName){
 		switch(SceneName){
 			case "GameScene1":
-				if(commonScript.userData.stage1 < sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum){
-					commonScript.userData.stage1 = sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum;
+				if(commonScript.userData.stage1 < sceneBoard.homeRunNum + sceneBoard.outSideHomeRunNum){
+					commonScript.userData.stage1 = sceneBoard.homeRunNum + sceneBoard.outSideHomeRunNum;
 				}
 				break;
 			case "GameScene2":
-				if(commonScript.userData.stage2 < sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum){
-					commonScript.userData.stage2 = sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum;
+				if(commonScript.userData.stage2 < sceneBoard.homeRunNum + sceneBoard.outSideHomeRunNum){
+					commonScript.userData.stage2 = sceneBoard.homeRunNum + sceneBoard.outSideHomeRunNum;
 				}
 				break;
 			case "GameScene3":
-				if(commonScript.userData.stage3 < sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum){
-					commonScript.userData.stage3 = sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum;
+				if(commonScript.userData.stage3 < sceneBoard.homeRunNum + sceneBoard.outSideHomeRunNum){
+					commonScript.userData.stage3 = sceneBoard.homeRunNum + sceneBoard.outSideHomeRunNum;
 				}
 				break;
 			case "GameScene4":
-				if(commonScript.userData.stage4 < sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum){
-					commonScript.userData.stage4 = sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum;
+				if(commonScript.userData.stage4 < sceneBoard.homeRunNum + sceneBoard.outSideHomeRunNum){
+					commonScript.userData.stage4 = sceneBoard.homeRunNum + sceneBoard.outSideHomeRunNum;
 				}
 				break;
 			case "GameScene5":
-				if(commonScript.userData.stage5 < sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum){
-					commonScript.userData.stage5 = sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum;
+				if(commonScript.userData.stage5 < sceneBoard.homeRunNum + sceneBoard.outSideHomeRunNum){
+					commonScript.userData.stage5 = sceneBoard.homeRunNum + sceneBoard.outSideHomeRunNum;
 				}
 				break;
 			case "GameScene6":
-				if(commonScript.userData.stage6 < sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum){
-					commonScript.userData.stage6 = sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum;
+				if(commonScript.userData.stage6 < sceneBoard.homeRunNum + sceneBoard.outSideHomeRunNum){
+					commonScript.userData.stage6 = sceneBoard.homeRunNum + sceneBoard.outSideHomeRunNum;
 				}
 				break;
 			case "GameScene7":
-				if(commonScript.userData.stage7 < sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum){
-					commonScript.userData.stage7 = sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum;
+				if(commonScript.userData.stage7 < sceneBoard.homeRunNum + sceneBoard.outSideHomeRunNum){
+					commonScript.userData.stage7 = sceneBoard.homeRunNum + sceneBoard.outSideHomeRunNum;
 				}
 				break;
 			case "GameScene8":
-				if(commonScript.userData.stage8 < sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum){
-					commonScript.userData.stage8 = sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum;
+				if(commonScript.userData.stage8 < sceneBoard.homeRunNum + sceneBoard.outSideHomeRunNum){
+					commonScript.userData.stage8 = sceneBoard.homeRunNum + sceneBoard.outSideHomeRunNum;
 				}
 				break;
 			case "GameScene9":
-				if(commonScript.userData.stage9 < sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum){
-					commonScript.userData.stage9 = sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum;
+				if(commonScript.userData.stage9 < sceneBoard.homeRunNum + sceneBoard.outSideHomeRunNum){
+					commonScript.userData.stage9 = sceneBoard.homeRunNum + sceneBoard.outSideHomeRunNum;
 				}
 				break;
 			case "GameScene10":
-				if(commonScript.userData.stage10 < sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum){
-					commonScript.userData.stage10 = sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum;
+				if(commonScript.userData.stage10 < sceneBoard.homeRunNum + sceneBoard.outSideHomeRunNum){
+					commonScript.userData.stage10 = sceneBoard.homeRunNum + sceneBoard.outSideHomeRunNum;
 				}
 				break;
 			case "GameScene11":
-				if(commonScript.userData.stage11 < sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum){
-					commonScript.userData.stage11 = sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum;
+				if(commonScript.userData.stage11 < sceneBoard.homeRunNum + sceneBoard.outSideHomeRunNum){
+					commonScript.userData.stage11 = sceneBoard.homeRunNum + sceneBoard.outSideHomeRunNum;
 				}
 				break;
 			case "GameScene12":
-				if(commonScript.userData.stage12 < sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum){
-					commonScript.userData.stage12 = sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum;
+				if(commonScript.userData.stage12 < sceneBoard.homeRunNum + sceneBoard.outSideHomeRunNum){
+					commonScript.userData.stage12 = sceneBoard.homeRunNum + sceneBoard.outSideHomeRunNum;
 				}
 				break;
 			case "GameScene13":
-				if(commonScript.userData.stage13 < sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum){
-					commonScript.userData.stage13 = sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum;
+				if(commonScript.userData.stage13 < sceneBoard.homeRunNum + sceneBoard.outSideHomeRunNum){
+					commonScript.userData.stage13 = sceneBoard.homeRunNum + sceneBoard.outSideHomeRunNum;
 				}
 				break;
 			case "GameScene14":
-				if(commonScript.userData.stage14 < sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum){
-					commonScript.userData.stage14 = sceneBoad.homeRunNum + sceneBoad.outSideHomeRunNum;
+				if(commonScript.userData.stage14 < sceneBoard.homeRunNum + sceneBoard.outSideHomeRunNum){
+					commonScript.userData.stage14 = sceneBoard.homeRunNum + sceneBoard.outSideHomeRunNum;
 				}
 				break;
 			default:
