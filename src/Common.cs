@@ -57,7 +57,7 @@ public class Common : MonoBehaviour
 			// With no save file, a default save is written first, so the read below finds a file.
 			if (!File.Exists(filePath))
 			{
-				endProccess ();
+				endProcess ();
 			}
 			
 			//暗号化したJsonを読み込む
@@ -86,7 +86,7 @@ public class Common : MonoBehaviour
 		initProcessEnd = true;
 	}
 	
-	private void endProccess()
+	private void endProcess()
 	{
 		if (userData == null) {
 			userData = new UserData();
@@ -112,15 +112,15 @@ public class Common : MonoBehaviour
 	
 	void OnApplicationPause()
 	{
-		endProccess ();
+		endProcess ();
 	}
 	
 	void OnApplicationQuit()
 	{
-		endProccess();
+		endProcess();
 	}
 
-	private string sKy = "REPLACE_WITH_32_CHAR_SECRET_KEY!";
+	private string sKey = "REPLACE_WITH_32_CHAR_SECRET_KEY!";
 	private string sIV = "REPLACE_WITH_32_CHAR_SECRET_IV!!";
 	
 	/// <summary>

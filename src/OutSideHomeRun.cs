@@ -19,7 +19,7 @@ public class OutSideHomeRun : MonoBehaviour {
 	/// <summary>
 	/// Runs on stay as well as enter, but is ignored once the pitch has ended.
 	/// </summary>
-	void outsSideHomeRunProcess(Collider info){
+	void outSideHomeRunProcess(Collider info){
 		if(blackBoard.isEnd){
 			return;
 		}
@@ -38,11 +38,11 @@ public class OutSideHomeRun : MonoBehaviour {
 		}
 	}
 	void OnTriggerEnter(Collider info){
-		outsSideHomeRunProcess (info);
+		outSideHomeRunProcess (info);
 	}
 	
 	void OnTriggerStay(Collider info){
-		outsSideHomeRunProcess (info);
+		outSideHomeRunProcess (info);
 	}
 
 }

@@ -6,7 +6,7 @@ public class PitcherSelectManager : MonoBehaviour {
 	public Camera camera;
 	int pitcherOpen;
 	GameObject pitcherList;
-	int characerLayerMasc;
+	int characterLayerMask;
 	string selectPitcherNum;
 	/// <summary>
 	/// Start inverts this mask so character raycasts skip layer 9.
@@ -34,7 +34,7 @@ public class PitcherSelectManager : MonoBehaviour {
 			Destroy(hatena);
 		}
 
-		characerLayerMasc = ~sliderLayerMask;
+		characterLayerMask = ~sliderLayerMask;
 	}
 
 	void OnDrag(Vector2 delta){
@@ -71,7 +71,7 @@ public class PitcherSelectManager : MonoBehaviour {
 			ray = camera.ScreenPointToRay(Input.mousePosition);
 			
 			//ヒットしたかどうか
-			if(Physics.Raycast(ray.origin,ray.direction,out hit, Mathf.Infinity, characerLayerMasc)){
+			if(Physics.Raycast(ray.origin,ray.direction,out hit, Mathf.Infinity, characterLayerMask)){
 
 				// Placeholders still present mark locked pitchers, which cannot be picked.
 				if(hit.collider.gameObject.name.Contains("hatena")){

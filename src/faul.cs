@@ -16,15 +16,15 @@ public class faul : MonoBehaviour {
 	
 	void OnTriggerEnter(Collider info){
 
-		faulProccess(info);
+		faulProcess(info);
 	}
 
 	void OnTriggerStay(Collider info){
 
-		faulProccess(info);
+		faulProcess(info);
 	}
 
-	void faulProccess(Collider info){
+	void faulProcess(Collider info){
 		if(blackBoard.isEnd){
 			return;
 		}

@@ -16,7 +16,7 @@ public class floor : MonoBehaviour {
 		blackBoard = GameObject.Find("SceneManager").GetComponent("BlackBoard") as BlackBoard;
 	}
 
-	void floorProccess(Collision info) {
+	void floorProcess(Collision info) {
 
 
 		// Later floor contacts are ignored.
@@ -40,13 +40,13 @@ public class floor : MonoBehaviour {
 
 	void OnCollisionEnter(Collision info) {
 
-		floorProccess(info);
+		floorProcess(info);
 	}
 
 
 
 	void OnCollisionStary(Collision info) {
-		floorProccess(info);
+		floorProcess(info);
 	}
 
 }
