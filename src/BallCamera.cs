@@ -35,7 +35,7 @@ public class BallCamera : MonoBehaviour {
 				if(blackBoard.isFaul){
 					se.PlayOneShot(faulSe);
 				}else if(blackBoard.isHomerun || blackBoard.isOutSideHomeRun){
-					se.PlayOneShot(kansei);;
+					se.PlayOneShot(kansei);
 				}
 
 				isFirst = false;

@@ -58,9 +58,9 @@ public class BatSwing : MonoBehaviour {
 		
 		UserData userData = commonScript.userData;
 
-		power += (float)userData.power / 100000f;
-		speed += (float)userData.swingSpeed;
-		upperSwing += (float)userData.upperSwing;
+		power += userData.power / 100000f;
+		speed += userData.swingSpeed;
+		upperSwing += userData.upperSwing;
 		hitSe = Resources.Load("SE/hit") as AudioClip;
 		se  = GameObject.Find ("SE").GetComponent<SE>();
 

@@ -7,7 +7,7 @@ public class CreateBackMenuPopup : MonoBehaviour {
 		GameObject popup_prefab = (GameObject)Resources.Load("BackMenuPopup");
 
 		// The prefab is loaded by name, and every tap adds another popup.
-		GameObject popup = (GameObject)Instantiate(popup_prefab);
+		Instantiate(popup_prefab);
 
 	}
 }

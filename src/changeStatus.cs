@@ -8,7 +8,7 @@ public class changeStatus : MonoBehaviour {
 		GameSceneBoard gameSceneBoard = GameObject.Find("GameScene").GetComponent<GameSceneBoard>();
 
 		// Remaining pitches are 6 minus gameCount, e.g. gameCount 0 shows 6球.
-		transform.FindChild("nokoriNum").GetComponent<UILabel>().text = (6 - (int)gameSceneBoard.gameCount).ToString() + "球";
+		transform.FindChild("nokoriNum").GetComponent<UILabel>().text = (6 - gameSceneBoard.gameCount).ToString() + "球";
 
 		int homerunNum = gameSceneBoard.homeRunNum + gameSceneBoard.outSideHomeRunNum;
 		// Home runs of both kinds against this stage's clear target.
