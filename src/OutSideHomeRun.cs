@@ -27,8 +27,8 @@ public class OutSideHomeRun : MonoBehaviour {
 		if(info.gameObject == ball){
 			
 			ball.rigidbody.isKinematic = true;
-			// The ball is frozen at this zone's position, so distance runs from the hit point to
-			// the zone.
+			// info is the ball's own collider, so the ball is frozen where it entered the zone and
+			// distance runs from the hit point to there.
 			ball.transform.position = info.transform.position;
 
 			//距離を計算
